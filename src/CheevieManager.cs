@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CheevieManager : MonoBehaviour
+{
+	public static float stat_distance = 0f;                 //metres ridden
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ClearSettings : MonoBehaviour
+{
+	public static bool inScreenieMode = false;               //screenshot mode: no HUD
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MissionHandler : MonoBehaviour
+{
+	public static string otherTeamName = string.Empty;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Moo_Eval : MonoBehaviour
+{
+	public static bool doingEval = false;                    //the results after a mission
+}

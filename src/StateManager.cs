@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StateManager : MonoBehaviour
+{
+	public static bool shouldThingsTick = false;             //true while play runs
+}
