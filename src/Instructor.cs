@@ -832,12 +832,12 @@ public class Instructor : MonoBehaviour
 				// unit of weightedXPos.
 				fuelSpriteBG.transform.localEulerAngles = new Vector3(0f, 0f, (TiltQuat.self.weightedXPos * 30f));
 			}
+		}
 
-			//now set it if we're supposed to
-			if (fuelSpriteBG.gameObject.activeSelf != !doHide)
-			{   //if our fuelsprite actiuve state is off, disable it
-				fuelSpriteBG.gameObject.SetActive(!doHide);
-			}
+		//now set it if we're supposed to
+		if (fuelSpriteBG.gameObject.activeSelf != !doHide)
+		{   //if our fuelsprite actiuve state is off, disable it
+			fuelSpriteBG.gameObject.SetActive(!doHide);
 		}
 
 		if (!RaceManager.midRace || forceTickVar)
