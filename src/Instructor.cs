@@ -916,7 +916,7 @@ public class Instructor : MonoBehaviour
 				}
 				doneNosLabel = true;
 			}
-			else
+			else if (MissionManager.currentMission == null && !RaceManager.midRace)
 			{
 				if (lbl_RIGHT.gameObject.activeSelf)
 				{
