@@ -62,6 +62,7 @@ public class HudTests
 	public void TryCarSelectsOnlyUnlockedCars()
 	{
 		HudScene scene = new HudScene();
+		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
 		VehicleManager.selectedVehicle = 5;
@@ -76,6 +77,7 @@ public class HudTests
 		Instructor.tryCar(3);
 		Assert.Equal(0, VehicleManager.selectedVehicle);
 		Assert.Contains("Player chose LOCKED car 3", log.ToString());
+		Console.SetOut(console);
 		Assert.Equal(TT.red("LOCKED!"), scene.instructor.line1.text);
 		Assert.Equal("", scene.instructor.line2.text);
 
