@@ -701,7 +701,7 @@ public class Instructor : MonoBehaviour
 				driftTarget = 0.64f;
 				driftActual = 1.4f;
 			}
-			if (showDriftLabel && !lastDrifting || forceTickVar)
+			if (showDriftLabel && !lastDrifting)
 			{                //should happen as soon as we start drifting
 				lastDriftPos = Motorcycle_Controller.playerCar.body.position;
 				totalDriftLength = 0f;
@@ -842,13 +842,11 @@ public class Instructor : MonoBehaviour
 
 		if (!RaceManager.midRace || forceTickVar)
 		{
-			if (MissionManager.lastMission != null || Moo_Eval.doingEval)
+			if (MissionManager.lastMission != null)
 			{
 				float timeLeft = 0;
 				if (Moo_Eval.doingEval)
 				{
-					// In both branches lastMission is read even when only doingEval is true, so an
-					// eval with no lastMission would throw here.
 					timeLeft = MissionManager.lastMission.preFinishTime();
 				}
 				else
@@ -951,6 +949,7 @@ public class Instructor : MonoBehaviour
 			if (firstFrame || !shouldLock)
 			{              //force it true on first frame
 				lastPos = playerPos;
+				firstFrame = false;
 			}
 		}
 	}

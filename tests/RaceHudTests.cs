@@ -92,9 +92,12 @@ public class RaceHudTests
 		UILabel label = scene.instructor.driftLabel;
 		Assert.Equal("DRIFT: 4m", label.text);          //14 frames of a third of a metre
 		Assert.InRange(label.leftAnchor.relative, 0.8f, 1f);
+		Instructor.forceCheck();                       //a forced redraw keeps the distance
+		Assert.Equal("DRIFT: 4m", label.text);
 
 		scene.player.drifting = false;
 		scene.play(1.9f);
+		Instructor.forceCheck();
 		Assert.True(label.gameObject.activeSelf);
 		Assert.Equal("DRIFT: 4m", label.text);
 		scene.play(0.2f);
@@ -149,6 +152,9 @@ public class RaceHudTests
 		mission.finishTime = mission.startTime + 42f;
 		scene.play(HudScene.frameTime);
 		Assert.Equal("Time: " + TT.green("0:18"), label.text);
+
+		MissionManager.lastMission = null;              //an eval with no mission recorded
+		scene.play(HudScene.frameTime);
 	}
 
 	[Fact]
