@@ -85,7 +85,7 @@ public class Instructor : MonoBehaviour
 	bool firstFrame;
 	int lastNosCount = 0;
 	public float _currentTime;                     //time that a message will last
-	int ffc = 0;
+	int updateCount = 0;
 
 
 	[Header("Drift Label Stuff")]
@@ -401,7 +401,7 @@ public class Instructor : MonoBehaviour
 	{
 		// doHide becomes true if any one of the conditions below holds, and it is rebuilt from
 		// scratch each call.
-		ffc++;
+		updateCount++;
 		//first, check whether we should overlay the darkness screen & hide the HUD
 		bool doHide = false;
 
@@ -796,12 +796,12 @@ public class Instructor : MonoBehaviour
 			if (Time.time > fuelConsumptionTime)
 			{
 				backAmount += (target - backAmount) * Time.unscaledDeltaTime;
-				float bspd = fuelSpriteBack.alpha;
+				float backAlpha = fuelSpriteBack.alpha;
 				float targAlpha = 0f;
-				bspd += (targAlpha - bspd) * Time.unscaledDeltaTime;
-				if (fuelSpriteBack.alpha != bspd)
+				backAlpha += (targAlpha - backAlpha) * Time.unscaledDeltaTime;
+				if (fuelSpriteBack.alpha != backAlpha)
 				{
-					fuelSpriteBack.alpha = bspd;
+					fuelSpriteBack.alpha = backAlpha;
 				}
 			}
 			else
@@ -885,9 +885,9 @@ public class Instructor : MonoBehaviour
 				// stat_distance is floored and then divided by 1000, so it is shown in km.
 				float distVal = Mathf.FloorToInt(CheevieManager.stat_distance);
 				string distString = TT.white(TT.newFormatDistance(distVal / 1000f) + " km");
-				bool onOtherSide = currentScore != lastNosCount || lbl_LEFT.text != distString || !doneNosLabel || forceTickVar || !doneNosLabel || CollectableManager.doProcessChanges;
+				bool shouldUpdateNos = currentScore != lastNosCount || lbl_LEFT.text != distString || !doneNosLabel || forceTickVar || !doneNosLabel || CollectableManager.doProcessChanges;
 				bool shouldShowNos = !doHide;
-				if (onOtherSide && lbl_RIGHT != null)
+				if (shouldUpdateNos && lbl_RIGHT != null)
 				{                                          //if we have the left/right labels
 					// While a flash message is still timing, the labels are not hidden or shown
 					// here, so the message's layout stays as it is.
@@ -901,7 +901,7 @@ public class Instructor : MonoBehaviour
 					}
 
 				}
-				if (onOtherSide)
+				if (shouldUpdateNos)
 				{
 					if (currentTime <= 0f && lbl_LEFT.gameObject.activeSelf != shouldShowNos)
 					{       //if a flash message isn't supposed to be shown
