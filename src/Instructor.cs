@@ -873,7 +873,6 @@ public class Instructor : MonoBehaviour
 				}
 			}
 
-			int numComplete = MissionManager.numCompleteMissions;
 			bool shouldShowCollectables = Screen_Manager.loadInFrames == -1 && MissionManager.currentMission == null && RaceManager.currentRace == null;
 
 			if (shouldShowCollectables)
@@ -885,7 +884,7 @@ public class Instructor : MonoBehaviour
 				// stat_distance is floored and then divided by 1000, so it is shown in km.
 				float distVal = Mathf.FloorToInt(CheevieManager.stat_distance);
 				string distString = TT.white(TT.newFormatDistance(distVal / 1000f) + " km");
-				bool shouldUpdateNos = currentScore != lastNosCount || lbl_LEFT.text != distString || !doneNosLabel || forceTickVar || !doneNosLabel || CollectableManager.doProcessChanges;
+				bool shouldUpdateNos = currentScore != lastNosCount || lbl_LEFT.text != distString || !doneNosLabel || forceTickVar || CollectableManager.doProcessChanges;
 				bool shouldShowNos = !doHide;
 				if (shouldUpdateNos && lbl_RIGHT != null)
 				{                                          //if we have the left/right labels
@@ -897,7 +896,7 @@ public class Instructor : MonoBehaviour
 					}
 					if (lbl_RIGHT.gameObject.activeSelf)
 					{
-						lbl_RIGHT.text = currentScore + string.Empty + TT.blue("/") + totalScore + string.Empty;
+						lbl_RIGHT.text = currentScore + TT.blue("/") + totalScore;
 					}
 
 				}
@@ -932,7 +931,7 @@ public class Instructor : MonoBehaviour
 				{
 					int maxMissions = MissionManager.currentMission.pickup_locations.Length;
 					lbl_RIGHT.text = TT.realBlue("YOU: ") + MissionManager.currentMission.playerScore + TT.blue("/") + maxMissions + "\n"
-						+ MissionHandler.otherTeamName + TT.red(": ") + MissionManager.currentMission.enemyScore + TT.blue("/") + maxMissions + "";
+						+ MissionHandler.otherTeamName + TT.red(": ") + MissionManager.currentMission.enemyScore + TT.blue("/") + maxMissions;
 
 					if (!lbl_RIGHT.gameObject.activeSelf && Screen_Manager.currentlyStunt)
 					{

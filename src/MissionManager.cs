@@ -5,7 +5,6 @@ public class MissionManager : MonoBehaviour
 {
 	public static MissionManager lastMission;           //stays set once the mission is over
 	public static MissionManager currentMission;
-	public static int numCompleteMissions = 0;
 
 	public bool chaseMode = false;
 	public int playerScore = 0;
