@@ -556,7 +556,7 @@ public class Instructor : MonoBehaviour
 						}
 						// This fires only on the change into currentLap 2, not on the first
 						// reading. The two blank flashes push older messages off the three lines,
-						// so "LAP LAST!" stands alone.
+						// so "LAST LAP!" stands alone.
 						if (newLap != lastLap && newLap == 2 && lastLap != -1f)
 						{       //flash the last-lap thing and set it
 							Debug.Log("lastlap");
